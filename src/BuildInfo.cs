@@ -1,0 +1,12 @@
+namespace BoneWheel
+{
+    /// <summary>
+    /// Mod metadata read from one place.
+    /// </summary>
+    public static class BuildInfo
+    {
+        public const string Name = "BoneWheel";
+        public const string Author = "Alex Doe";
+        public const string Version = "1.0.0";
+    }
+}
