@@ -23,7 +23,7 @@ namespace BoneWheel
 
         public override void OnInitializeMelon()
         {
-            category = BoneMenu.MenuManager.CreateCategory("BoneWheel", new Color(0x00, 0xEE, 0xFF));
+            category = BoneLib.BoneMenu.MenuManager.CreateCategory("BoneWheel", new Color(0x00, 0xEE, 0xFF));
             settings = category.CreateSubPanel("Settings", new Color(0xFF, 0x9B, 0x00));
 
             // Callbacks store boxed bool and int values; the casts in OnUpdate and the Atv patch

@@ -1,3 +1,7 @@
+using MelonLoader;
+
+[assembly: MelonInfo(typeof(BoneWheel.BoneWheel), BoneWheel.BuildInfo.Name, BoneWheel.BuildInfo.Version, BoneWheel.BuildInfo.Author)]
+
 namespace BoneWheel
 {
     /// <summary>
