@@ -1,7 +1,6 @@
 // Stand-in for SharpDX.DirectInput: the host plugs driving devices into DirectInput.Devices and sets their axes.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace SharpDX.DirectInput
 {
@@ -18,7 +17,7 @@ namespace SharpDX.DirectInput
     {
         public static readonly List<DeviceInstance> Devices = new List<DeviceInstance>();
 
-        public IList<DeviceInstance> GetDevices(DeviceType type, DeviceEnumerationFlags flags) => Devices.ToList();
+        public IList<DeviceInstance> GetDevices(DeviceType type, DeviceEnumerationFlags flags) => Devices;
     }
 
     public class JoystickState { public int X, Y, RotationZ; }
@@ -28,7 +27,7 @@ namespace SharpDX.DirectInput
         private readonly DeviceInstance device;
         private bool disposed;
 
-        public Joystick(DirectInput input, Guid instanceGuid) => device = DirectInput.Devices.First(d => d.InstanceGuid == instanceGuid);
+        public Joystick(DirectInput input, Guid instanceGuid) => device = DirectInput.Devices.Find(d => d.InstanceGuid == instanceGuid);
 
         public void Acquire() { }
         public void Poll() { }
