@@ -23,8 +23,8 @@ namespace BoneWheel
 
         public override void OnInitializeMelon()
         {
-            category = BoneLib.BoneMenu.MenuManager.CreateCategory("BoneWheel", new Color(0x00, 0xEE, 0xFF));
-            settings = category.CreateSubPanel("Settings", new Color(0xFF, 0x9B, 0x00));
+            category = BoneLib.BoneMenu.MenuManager.CreateCategory("BoneWheel", new Color(0, 0xEE / 255f, 1));
+            settings = category.CreateSubPanel("Settings", new Color(1, 0x9B / 255f, 0));
 
             // Callbacks store boxed bool and int values; the casts in OnUpdate and the Atv patch
             // need exactly these types under these keys.
@@ -54,6 +54,7 @@ namespace BoneWheel
                     // the last one enumerated.
                     foreach (DeviceInstance device in input.GetDevices(DeviceType.Driving, DeviceEnumerationFlags.AllDevices))
                     {
+                        DisposeWheel();
                         wheel = new Joystick(input, device.InstanceGuid);
                         wheel.Acquire();
                         wheel.Poll();
@@ -95,6 +96,7 @@ namespace BoneWheel
 
             foreach (DeviceInstance device in input.GetDevices(DeviceType.Driving, DeviceEnumerationFlags.AllDevices))
             {
+                DisposeWheel();
                 wheel = new Joystick(input, device.InstanceGuid);
                 wheel.Acquire();
                 wheel.Poll();

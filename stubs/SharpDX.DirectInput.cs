@@ -25,17 +25,17 @@ namespace SharpDX.DirectInput
     public class Joystick
     {
         private readonly DeviceInstance device;
-        private bool disposed;
+        public bool IsDisposed;
 
         public Joystick(DirectInput input, Guid instanceGuid) => device = DirectInput.Devices.Find(d => d.InstanceGuid == instanceGuid);
 
         public void Acquire() { }
         public void Poll() { }
 
-        public JoystickState GetCurrentState() => disposed
+        public JoystickState GetCurrentState() => IsDisposed
             ? throw new ObjectDisposedException(nameof(Joystick))
             : new JoystickState { X = device.X, Y = device.Y, RotationZ = device.RotationZ };
 
-        public void Dispose() => disposed = true;
+        public void Dispose() => IsDisposed = true;
     }
 }

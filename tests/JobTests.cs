@@ -24,8 +24,8 @@ public class JobTests
     public void LoadsUnderBuildInfo() => Assert.StartsWith("BoneWheel 1.0.0 by Alex Doe\n", Output());
 
     [Fact]
-    public void EnabledTogglesSearchAndSteering() => Assert.Equal("none 0 0 | held 45 1 | held 45 1",
-        Run("wheel 65535 0 65535", "seat", "menu Enabled=false", "frame 31", "menu Enabled=true", "frame 31", "menu Enabled=false", "wheel 0 0 65535", "frame"));
+    public void EnabledTogglesSearchAndSteering() => Assert.Equal("none 0 0.5 | held 45 1 | held 45 1",
+        Run("wheel 65535 0 65535", "seat", "menu Enabled=false", "stick 0 0.5", "frame 31", "menu Enabled=true", "frame 31", "menu Enabled=false", "wheel 0 0 65535", "frame"));
 
     [Fact]
     public void MaxWheelAngleAndPlusOneHeldAt900() => Assert.Equal("held 90 1 | held 91 1 | held 900 1",
@@ -39,8 +39,8 @@ public class JobTests
         Run("menu Reload Wheel", "frame 0", "wheel 0 0 0", "menu Reload Wheel", "frame 0"));
 
     [Fact]
-    public void DisposeWheelReleasesItUntilReload() => Assert.Equal("held 0 0 | ObjectDisposedException: Cannot access a disposed object. | Object name: 'Joystick'. | held 0 0 | held 45 1",
-        Run("wheel 65535 0 65535", "frame 31", "menu (!) Dispose Wheel", "seat", "frame", "menu Reload Wheel", "frame"));
+    public void DisposeWheelReleasesItUntilReload() => Assert.Equal("held 0 0 | held 0 0.5 | held 45 1",
+        Run("wheel 65535 0 65535", "frame 31", "menu (!) Dispose Wheel", "seat", "stick 0 0.5", "frame", "menu Reload Wheel", "frame"));
 
     [Fact]
     public void SeatedWheelSteers() => Assert.Equal("held -44.998627 1 | held 45 1", Run("wheel 0 0 65535", "seat", "frame 31", "wheel 65535 0 65535", "frame"));

@@ -25,7 +25,7 @@ namespace BoneWheel.Patches
             if (xr == null && MarrowGame.xr != null)
                 xr = MarrowGame.xr;
             
-            if (BoneWheel.wheel != null && __instance.driverSeat.seatState == Seat.SeatState.Occupied)
+            if (BoneWheel.wheel?.IsDisposed == false && __instance.driverSeat.seatState == Seat.SeatState.Occupied)
             {
                 Quaternion l = __instance.steeringWheel.gameObject.transform.localRotation;
 

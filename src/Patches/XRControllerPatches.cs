@@ -11,9 +11,9 @@ namespace BoneWheel.Patches
 		[HarmonyPrefix]
 		public static bool Joystick2DAxisSetterPrefix(Vector2 value)
 		{
-			// While seated, only writes carrying the marker x reach the setter; returning false
+			// While seated with a live wheel, only writes carrying the marker x reach the setter; returning false
 			// drops other writes, so controller input can't override the wheel.
-			if (Player.rigManager.activeSeat)
+			if (Player.rigManager.activeSeat && (bool)BoneWheel.Settings["Enabled"] && BoneWheel.wheel?.IsDisposed == false)
 			{
 				if(value.x == 1.401298E-45f) 
 					return true;
