@@ -15,7 +15,7 @@ namespace BoneWheel.Patches
 			// drops other writes, so controller input can't override the wheel.
 			if (Player.rigManager.activeSeat && (bool)BoneWheel.Settings["Enabled"] && BoneWheel.wheel?.IsDisposed == false)
 			{
-				if(value.x == 1.401298E-45f) 
+				if(value.x == float.Epsilon) 
 					return true;
 				else
 					return false;
