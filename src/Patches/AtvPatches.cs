@@ -43,7 +43,7 @@ namespace BoneWheel.Patches
                 // Throttle is Y/65535, less brake above 60% of RotationZ's travel, negated. Y=0
                 // with RotationZ=65535 gives 1; Y=65535 with RotationZ=0 gives -1. The x value
                 // marks the write for the setter prefix.
-                xr.RightController.Joystick2DAxis = new Vector2(float.Epsilon, (float)(-1 * (state.Y / 65535f - Math.Max(0, (float)state.RotationZ / 65535f * 2.5 - 1.5))));
+                xr.RightController.Joystick2DAxis = new Vector2(float.Epsilon, (float)(-1 * (state.Y / 65535f - Math.Max(0, state.RotationZ / 65535f * 2.5 - 1.5))));
             }
         }
     }
