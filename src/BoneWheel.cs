@@ -17,7 +17,7 @@ namespace BoneWheel
         /// Frame counter so the wheel search in OnUpdate runs only every 31st frame, not every
         /// frame.
         /// </summary>
-        private int i = 0;
+        private int frames = 0;
         internal static MenuCategory category;
         internal static SubPanelElement settings;
 
@@ -47,8 +47,8 @@ namespace BoneWheel
             // for good.
             if ((bool)Settings["Enabled"] && wheel == null)
             {
-                i++;
-                if (i > 30)
+                frames++;
+                if (frames > 30)
                 {
                     // With several driving devices, each replaces the last, so wheel ends up as
                     // the last one enumerated.
@@ -59,7 +59,7 @@ namespace BoneWheel
                         wheel.Acquire();
                         wheel.Poll();
                     }
-                    i = 0;
+                    frames = 0;
                 }
             }
         }
